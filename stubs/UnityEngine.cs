@@ -1,7 +1,6 @@
 // Stands in for the Unity engine (UnityEngine), which cannot run here: a plain stand-in with the
-// members the game calls, behaving as the engine does where a job depends on it. Time.Run, the
-// settable Screen.width, Application.loadedLevelName and AudioClip.length are its own: through them
-// the engine's part (the example, the tests) builds a scene and runs its frames.
+// members the game calls, behaving as the engine does where a job depends on it. Time.Run and the
+// settable Screen.width and AudioClip.length are its own: through them the engine's part (the example, the tests) builds a scene and runs its frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -159,7 +158,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName = "";
+		public static string loadedLevelName { get; private set; } = "";
 
 		/// <summary>
 		/// Destroys the scene's objects. Scenes are not written here, so the new scene is empty.
