@@ -46,7 +46,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void round_end_keeps_a_higher_best_pays_the_score_and_saves (){
+	public void round_end_keeps_an_unbeaten_best_pays_the_score_and_saves (){
 		Time.Run(1.1f);
 		foreach (GameObject zombie in GameObject.FindGameObjectsWithTag("Enemy")) e.animaux_dead(zombie);
 		Time.Run(60.4f);
