@@ -260,8 +260,8 @@ public void boost_car (){
 		
 		parms.Prop("position", new Vector3(0,-1.3f,0), true);
 		parms.Ease(EaseType.EaseInOutBounce);
-		parms.Loops(1, LoopType.Yoyo);
-		HOTween.To(transform,0.25f, parms );
+		parms.Loops(2, LoopType.Yoyo);
+		HOTween.To(transform,0.125f, parms );
 		
 	}
 	

@@ -31,7 +31,7 @@ namespace Holoville.HOTween
 			return this;
 		}
 		/// <summary>
-		/// Each yoyo loop goes out and back within the tween's duration.
+		/// Each loop plays the tween once; a yoyo plays every second loop backwards.
 		/// </summary>
 		public TweenParms Loops (int loops, LoopType loopType){
 			this.loops = loops;
@@ -44,7 +44,8 @@ namespace Holoville.HOTween
 		class Runner : MonoBehaviour {}
 
 		/// <summary>
-		/// Tweens the target's property of that name from where it is, frame by frame, on an object of its own.
+		/// Tweens the target's property of that name from where it is, frame by frame, on an object of its own,
+		/// for duration seconds a loop.
 		/// </summary>
 		public static void To (object target, float duration, TweenParms parms){
 			PropertyInfo property = target.GetType().GetProperty(parms.property);
@@ -54,11 +55,12 @@ namespace Holoville.HOTween
 			host.AddComponent<Runner>().StartCoroutine(tween(target, property, from, by, duration, parms.loops, host));
 		}
 		static IEnumerator tween (object target, PropertyInfo property, Vector3 from, Vector3 by, float duration, int loops, GameObject host){
-			for (float t = 0; t < duration; ) {
+			for (float t = 0; t < duration * loops; ) {
 				yield return null;
-				t = System.Math.Min(t + Time.deltaTime, duration);
-				// Out over the first half of each loop, back over the second.
-				float u = 1 - System.Math.Abs(1 - 2 * loops * t / duration % 2);
+				t = System.Math.Min(t + Time.deltaTime, duration * loops);
+				// Loops 0, 2, ... play out, loops 1, 3, ... play back.
+				int loop = System.Math.Min((int)(t / duration), loops - 1);
+				float u = loop % 2 == 0 ? t / duration - loop : loop + 1 - t / duration;
 				property.SetValue(target, from + by * inOutBounce(u));
 			}
 			Object.Destroy(host, 0);
