@@ -55,12 +55,12 @@ namespace Holoville.HOTween
 			host.AddComponent<Runner>().StartCoroutine(tween(target, property, from, by, duration, parms.loops, host));
 		}
 		static IEnumerator tween (object target, PropertyInfo property, Vector3 from, Vector3 by, float duration, int loops, GameObject host){
-			for (float t = 0; t < duration * loops; ) {
+			float end = duration * loops;
+			for (float t = 0; t < end; ) {
 				yield return null;
-				t = System.Math.Min(t + Time.deltaTime, duration * loops);
+				t = System.Math.Min(t + Time.deltaTime, end);
 				// Loops 0, 2, ... play out, loops 1, 3, ... play back.
-				int loop = System.Math.Min((int)(t / duration), loops - 1);
-				float u = loop % 2 == 0 ? t / duration - loop : loop + 1 - t / duration;
+				float u = 1 - System.Math.Abs(1 - t / duration % 2);
 				property.SetValue(target, from + by * inOutBounce(u));
 			}
 			Object.Destroy(host, 0);
