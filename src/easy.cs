@@ -227,25 +227,25 @@ public void boost_car (){
 	/// </summary>
 	public void animaux_dead(GameObject zombie){
 
-		Vector3 bl = zombie.transform.position;
-		bl.y += 0.8f;
+		Vector3 bloodPos = zombie.transform.position;
+		bloodPos.y += 0.8f;
 
-		GameObject bidi = Instantiate(blood[Random.Range(0,blood.Length)],bl,Quaternion.identity) as GameObject;
-		Destroy (bidi, 1.5f);
+		GameObject bloodClone = Instantiate(blood[Random.Range(0,blood.Length)],bloodPos,Quaternion.identity) as GameObject;
+		Destroy (bloodClone, 1.5f);
 		score += 100;
 
 		txtscore.Text = score.ToString();
 		
 		int i = Random.Range(0, son_miaou.Length);
-		son_miaou[i].gameObject.transform.position = bl;
+		son_miaou[i].gameObject.transform.position = bloodPos;
 		son_miaou[i].Play();
 	}
 	void Update() {
 		
 	}
-	IEnumerator texto(string tt){
+	IEnumerator texto(string text){
 		
-		txtinfo.Text = tt;
+		txtinfo.Text = text;
 		yield return new WaitForSeconds(0.5f);
 		txtinfo.Text = string.Empty;
 	}
