@@ -230,7 +230,7 @@ public void boost_car (){
 		Vector3 bloodPos = zombie.transform.position;
 		bloodPos.y += 0.8f;
 
-		GameObject bloodClone = Instantiate(blood[Random.Range(0,blood.Length)],bloodPos,Quaternion.identity) as GameObject;
+		GameObject bloodClone = Instantiate(blood[Random.Range(0,blood.Length)],bloodPos,Quaternion.identity);
 		Destroy (bloodClone, 1.5f);
 		score += 100;
 
@@ -256,7 +256,6 @@ public void boost_car (){
 		// Moves this object 1.3 units down from where it is and back once over 0.25 seconds in
 		// total, with a bouncing ease.
 		TweenParms parms = new TweenParms();
-		Vector3 shake = transform.localPosition;
 		
 		parms.Prop("position", new Vector3(0,-1.3f,0), true);
 		parms.Ease(EaseType.EaseInOutBounce);
@@ -566,8 +565,7 @@ public void boost_car (){
 		float maxz = area.GetComponent <BoxCollider>().bounds.max.z;
 		float rx = Random.Range(minx, maxx);
 		float rz = Random.Range(minz, maxz);
-		Vector3 pos = new Vector3(rx, 0, rz);
-		return pos;
+		return new Vector3(rx, 0, rz);
 	}
 	
 	

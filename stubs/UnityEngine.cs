@@ -91,10 +91,6 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position { get; set; }
-		/// <summary>
-		/// Objects have no parents here, so the local position is the position.
-		/// </summary>
-		public Vector3 localPosition => position;
 	}
 
 	public class MonoBehaviour : Component
