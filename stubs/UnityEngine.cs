@@ -1,5 +1,5 @@
 // Stands in for the Unity engine (UnityEngine), which cannot run here: a plain stand-in with the
-// members the game calls, behaving as the engine does where a job depends on it. Time.Run and the
+// members the game calls, behaving as the engine does where the game depends on it. Time.Run and the
 // settable Screen.width and AudioClip.length are its own: through them the engine's part (the
 // example, the tests) builds a scene and runs its frames.
 using System;

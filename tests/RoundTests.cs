@@ -1,5 +1,5 @@
-// The jobs of easy (../shared/JOBS.md), each played on the scene that the example builds, then the rules
-// that they rest on. The stand-in's scene and time are static, so the tests run one at a time.
+// What easy does, each played on the scene that the example builds, then the rules that it rests on. The
+// stand-in's scene and time are static, so the tests run one at a time.
 using System.IO;
 using System.Linq;
 using UnityEngine;
